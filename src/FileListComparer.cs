@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace DuplicateFinder.Comparers
+{
+    /// <summary>
+    /// Orders FileInfo objects by length in bytes, smallest first. Both null counts as equal.
+    /// </summary>
+    public class FileListComparer : System.Collections.IComparer
+    {
+        #region IComparer Members
+        public int Compare(object x, object y)
+        {
+            if (x == null && y == null)
+                return 0;
+            long length1 =((System.IO.FileInfo)x).Length ;
+            long length2 = ((System.IO.FileInfo)y).Length ;
+            int result =((System.IO.FileInfo)x).Length.CompareTo(((System.IO.FileInfo)y).Length);
+
+            return result;
+        }
+        #endregion
+
+        private string m_FirstFolder = string.Empty;
+
+        public FileListComparer(string firstFolder)
+        {
+            m_FirstFolder = firstFolder;
+        }
+
+        /// <summary>
+        /// Each array holds the file name at [0], the folder rank as text at [3] and the folder
+        /// path at [4].
+        /// </summary>
+        public int FileNameComparer(string[] fileInfoA, string[] fileInfoB)
+        {
+            try
+            {
+                // A null array on either side makes the pair equal.
+                if (fileInfoA == null || fileInfoB == null)
+                    return 0;
+                //If the file names are the same we assume its the same file added from a different directory,
+                //so no need to compare it.
+                if (fileInfoA[4] + "\\" + fileInfoA[0] == fileInfoB[4] + "\\" + fileInfoB[0])
+                    return 0;
+
+                string strComparerA = fileInfoA[3] + fileInfoA[4].ToLower();
+                string strComparerB = fileInfoB[3] + fileInfoB[4].ToLower();
+                //THE IMPORTANT PART!!!! -> EACH FOLDER HAS ITS OWN INDEX, USE THAT TO DETERMINE
+                //WHICH TO PLACE FIRST(FIRST FOLDER HAS LOWER INDEX). IF THE FOLDER IS THE SAME, O
+                //URWISE USE THE ORDER BELOW THAT WE PLACED.
+                if(fileInfoA[3] != fileInfoB[3])
+                    return fileInfoA[3].CompareTo(fileInfoB[3]);
+                    
+                //BUT THERES ONE CATCH!!! MAKE THAT FIRST DIRECTORY THE FIRST FOLDER NO MATTER WHAT(USE OUR
+                //FIRSTFOLDER THAT WE INSTANTIATED AS THIS CLASS'S MEMBER VARIABLE).
+                if (fileInfoA[4].ToLower().Contains(m_FirstFolder))
+                    return -1;
+                // A is checked first, so when both folders contain the first folder, A comes
+                // first.
+                if (fileInfoB[4].ToLower().Contains(m_FirstFolder))
+                    return 1;
+
+                // Only the single character at index 3 of rank plus lowercased folder is compared.
+                return strComparerA[3].CompareTo(strComparerB[3]);
+            }
+            catch (Exception)
+            {
+                // Any exception, such as an array shorter than five entries, makes the pair equal.
+                return 0;
+            }
+        }
+
+        public static int FileSizeComparer(FileInfo fileA, FileInfo fileB)
+        {
+            return fileA.Length.CompareTo(fileB.Length);
+        }
+    }
+}
