@@ -62,8 +62,7 @@ namespace DuplicateFinder.Comparers
                 if (fileInfoB[4].ToLower().Contains(m_FirstFolder))
                     return 1;
 
-                // Only the single character at index 3 of rank plus lowercased folder is compared.
-                return strComparerA[3].CompareTo(strComparerB[3]);
+                return strComparerA.CompareTo(strComparerB);
             }
             catch (Exception)
             {
