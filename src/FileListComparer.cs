@@ -51,15 +51,14 @@ namespace DuplicateFinder.Comparers
                 //WHICH TO PLACE FIRST(FIRST FOLDER HAS LOWER INDEX). IF THE FOLDER IS THE SAME, O
                 //URWISE USE THE ORDER BELOW THAT WE PLACED.
                 if(fileInfoA[3] != fileInfoB[3])
-                    return fileInfoA[3].CompareTo(fileInfoB[3]);
+                    return long.Parse(fileInfoA[3]).CompareTo(long.Parse(fileInfoB[3]));
                     
                 //BUT THERES ONE CATCH!!! MAKE THAT FIRST DIRECTORY THE FIRST FOLDER NO MATTER WHAT(USE OUR
                 //FIRSTFOLDER THAT WE INSTANTIATED AS THIS CLASS'S MEMBER VARIABLE).
-                if (fileInfoA[4].ToLower().Contains(m_FirstFolder))
+                if (fileInfoA[4].ToLower().Contains(m_FirstFolder) && !fileInfoB[4].ToLower().Contains(m_FirstFolder))
                     return -1;
-                // A is checked first, so when both folders contain the first folder, A comes
-                // first.
-                if (fileInfoB[4].ToLower().Contains(m_FirstFolder))
+                // When both folders contain the first folder, the folder text below decides.
+                if (fileInfoB[4].ToLower().Contains(m_FirstFolder) && !fileInfoA[4].ToLower().Contains(m_FirstFolder))
                     return 1;
 
                 return strComparerA.CompareTo(strComparerB);

@@ -42,8 +42,7 @@ namespace DuplicateFinder.Comparers
                 {
                     long a = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
                     long b = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    // Equal numbers return 1, never 0.
-                    return a >= b ? 1 : -1;
+                    return a.CompareTo(b);
                 }
             }
             else 
@@ -54,9 +53,9 @@ namespace DuplicateFinder.Comparers
                 {
                     long a = long.Parse(((ListViewItem)x).SubItems[this.m_Column].Text);
                     long b = long.Parse(((ListViewItem)y).SubItems[this.m_Column].Text);
-                    // The reversed test gives descending order: a=5, b=9 returns 1, so 9 comes
+                    // The reversed comparison gives descending order: a=5, b=9 returns 1, so 9 comes
                     // first.
-                    return a <= b ? 1 : -1;
+                    return b.CompareTo(a);
                 }
             }
         }

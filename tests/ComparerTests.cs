@@ -46,12 +46,15 @@ namespace DuplicateFinder.Comparers.Tests
                 new string[] { "a.txt", "3", "", "1", "/data/second/a" },
                 new string[] { "a.txt", "3", "", "1", "/data/first/sub" },
                 new string[] { "a.txt", "3", "", "0", "/data/other" },
+                new string[] { "a.txt", "3", "", "1", "/data/first" },
             };
+            FileListComparer comparer = new FileListComparer("/data/first");
 
-            rows.Sort(new FileListComparer("/data/first").FileNameComparer);
+            rows.Sort(comparer.FileNameComparer);
 
-            Assert.Equal(new string[] { "/data/other", "/data/first/sub", "/data/second/a", "/data/second/b" },
+            Assert.Equal(new string[] { "/data/other", "/data/first", "/data/first/sub", "/data/second/a", "/data/second/b" },
                 rows.Select(row => row[4]));
+            Assert.Equal(1, comparer.FileNameComparer(rows[2], rows[1]));
         }
 
         [Fact]
@@ -74,6 +77,9 @@ namespace DuplicateFinder.Comparers.Tests
             Assert.Equal(new string[] { "c", "b", "a" }, SortedColumn(0, false));
             Assert.Equal(new string[] { "2", "9", "10" }, SortedColumn(1, true));
             Assert.Equal(new string[] { "10", "9", "2" }, SortedColumn(1, false));
+            ListViewItem item = new ListViewItem(new string[] { "a", "2" });
+            Assert.Equal(0, new ListViewItemComparer(1, true).Compare(item, item));
+            Assert.Equal(0, new ListViewItemComparer(1, false).Compare(item, new ListViewItem(new string[] { "b", "2" })));
         }
 
         private static string[] SortedColumn(int column, bool ascending)
