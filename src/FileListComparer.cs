@@ -14,8 +14,6 @@ namespace DuplicateFinder.Comparers
         {
             if (x == null && y == null)
                 return 0;
-            long length1 =((System.IO.FileInfo)x).Length ;
-            long length2 = ((System.IO.FileInfo)y).Length ;
             int result =((System.IO.FileInfo)x).Length.CompareTo(((System.IO.FileInfo)y).Length);
 
             return result;
